@@ -1,0 +1,48 @@
+using UnityEngine;
+
+namespace HutongGames.PlayMaker.Actions
+{
+		[ActionCategory("MBaaS Nifty")]
+
+		public class Login : FsmStateAction
+		{
+				[RequiredField]
+				public FsmString id;
+				[RequiredField]
+				public FsmString password;
+				public FsmEvent isSuccess;
+				public FsmEvent isFailure;
+				private bool login;
+
+				public override void Reset ()
+				{
+						id = null;
+						password = null;
+						isSuccess = null;
+						isFailure = null;
+						login = false;
+                }
+				
+                public override void OnEnter ()
+				{
+						Do ();
+						Finish ();
+				}
+
+			
+				void Do ()
+				{
+						// The SDK reports success by passing a null exception, and only then is
+						// the login flag set.
+						NCMB.NCMBUser.LogInAsync (id.Value, password.Value, delegate(NCMB.NCMBException e) {
+								if (e == null) {
+										login = true;
+								}
+						});
+
+						// Picks isSuccess or isFailure from the login flag as it stands when this
+						// line runs.
+						Fsm.Event (login ? isSuccess : isFailure);
+				}
+		}
+}

@@ -1,0 +1,24 @@
+namespace HutongGames.PlayMaker.Actions
+{
+	[ActionCategory("Ads iMobile")]
+	public class addObserver : FsmStateAction
+	{
+		[Tooltip("広告表示の状態通知イベントを受け取るオブジェクトの登録")]
+		public FsmGameObject observerGameObject;
+
+		public override void Reset()
+		{
+			observerGameObject = null;
+		}
+		
+		public override void OnEnter()
+		{
+			// Only the GameObject variable is checked for null; the name passed on is the
+			// variable's name, not the object's.
+			if(observerGameObject.Value != null)
+			IMobileSdkAdsUnityPlugin.addObserver(observerGameObject.Name);
+			
+			Finish();
+		}
+	}
+}
