@@ -32,12 +32,10 @@ namespace HutongGames.PlayMaker.Actions
 			
 				void Do ()
 				{
-						// The SDK reports success by passing a null exception, and only then is
-						// the login flag set.
+						// The SDK reports success by passing a null exception; each attempt sets
+						// the login flag from its own result.
 						NCMB.NCMBUser.LogInAsync (id.Value, password.Value, delegate(NCMB.NCMBException e) {
-								if (e == null) {
-										login = true;
-								}
+								login = e == null;
 						});
 
 						// Picks isSuccess or isFailure from the login flag as it stands when this

@@ -14,9 +14,9 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter()
 		{
 			// Only the GameObject variable is checked for null; the name passed on is the
-			// variable's name, not the object's.
+			// object's, which the plugin finds it by.
 			if(observerGameObject.Value != null)
-			IMobileSdkAdsUnityPlugin.addObserver(observerGameObject.Name);
+			IMobileSdkAdsUnityPlugin.addObserver(observerGameObject.Value.name);
 			
 			Finish();
 		}

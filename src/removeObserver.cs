@@ -14,8 +14,8 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
-			// Passes the variable's name rather than the object's name, the same as addObserver.
-			IMobileSdkAdsUnityPlugin.removeObserver(observerGameObject.Name);
+			// Passes the object's name, the same as addObserver.
+			IMobileSdkAdsUnityPlugin.removeObserver(observerGameObject.Value.name);
 			
 			Finish();
 		}
