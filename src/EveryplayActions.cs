@@ -72,6 +72,7 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter()
 		{
 			Everyplay.Initialize();
+			Everyplay.ReadyForRecording -= OnReadyForRecording;
 			Everyplay.ReadyForRecording += OnReadyForRecording;
 
 			Finish();
@@ -89,6 +90,7 @@ namespace HutongGames.PlayMaker.Actions
 				// Save this Result
 				storeResult.Value = false;
 			}
+			Fsm.Event(ready ? isTrue : isFalse);
 		}
 	}
 

@@ -33,14 +33,12 @@ namespace HutongGames.PlayMaker.Actions
 				void Do ()
 				{
 						// The SDK reports success by passing a null exception; each attempt sets
-						// the login flag from its own result.
+						// the login flag from its own result and sends isSuccess or isFailure
+						// once the answer has come.
 						NCMB.NCMBUser.LogInAsync (id.Value, password.Value, delegate(NCMB.NCMBException e) {
 								login = e == null;
+								Fsm.Event (login ? isSuccess : isFailure);
 						});
-
-						// Picks isSuccess or isFailure from the login flag as it stands when this
-						// line runs.
-						Fsm.Event (login ? isSuccess : isFailure);
 				}
 		}
 }

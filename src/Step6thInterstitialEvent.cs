@@ -39,6 +39,13 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
+			// Removed first, so entering the state again does not add them twice.
+			Interstitial.AdLeftApplication -= HandleAdLeftApplication;
+			Interstitial.AdClosing -= HandleAdClosing;
+			Interstitial.AdOpened -= HandleAdOpened;
+			Interstitial.AdClosed -= HandleAdClosed;
+			Interstitial.AdLoaded -= HandleAdLoaded;
+			Interstitial.AdFailedToLoad -= HandleAdFailedToLoad;
 			Interstitial.AdLeftApplication += HandleAdLeftApplication;
 			Interstitial.AdClosing += HandleAdClosing;
 			Interstitial.AdOpened += HandleAdOpened;

@@ -39,7 +39,7 @@ namespace HutongGames.PlayMaker.Actions
 				{
 					  
 						// Any unset search key or value creates a new record instead of querying.
-						if (searchKey.IsNone || searchValue.IsNone || searchKey.Value == null || searchValue == null) {
+						if (searchKey.IsNone || searchValue.IsNone || searchKey.Value == null || string.IsNullOrEmpty (searchValue.Value)) {
 								DoNewSave ();
 						} else {
 								Do ();
@@ -60,8 +60,12 @@ namespace HutongGames.PlayMaker.Actions
 										// intKey. With several entries, the values at the last
 										// index are the ones saved.
 										for (int i = 0; i < stringValue.Length; i++) {
-											objList [j] [stringKey.Value] = stringValue [i].Value;
-											objList [j] [intKey.Value] = intValue [i].Value;
+											if (!stringKey.IsNone && stringKey.Value != null) {
+												objList [j] [stringKey.Value] = stringValue [i].Value;
+											}
+											if (!intKey.IsNone && intKey.Value != null) {
+												objList [j] [intKey.Value] = intValue [i].Value;
+											}
 										}
 										objList [j].SaveAsync ();
 									}
@@ -87,11 +91,11 @@ namespace HutongGames.PlayMaker.Actions
 						NCMB.NCMBObject obj = new NCMB.NCMBObject (className.Value);
 
 						for (int i = 0; i < stringValue.Length; i++) {
-								// Each field is written when its key is set or has a value.
-								if (!stringKey.IsNone || stringKey.Value != null) {
+								// Each field is written when its key is set and has a value.
+								if (!stringKey.IsNone && stringKey.Value != null) {
 										obj [stringKey.Value] = stringValue [i].Value;
 								}
-								if (!intKey.IsNone || intKey.Value != null) {
+								if (!intKey.IsNone && intKey.Value != null) {
 										obj [intKey.Value] = intValue [i].Value;
 								}
 						}

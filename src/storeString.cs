@@ -34,7 +34,7 @@ namespace HutongGames.PlayMaker.Actions
 						searchValue = null;
 						key = new FsmString[1];
 						value = new FsmString[1];
-						// isSuccess keeps its previous value on Reset.
+						isSuccess = null;
 						isFailure = null;
 				}
 

@@ -86,7 +86,7 @@ namespace HutongGames.PlayMaker.Actions
 				[RequiredField]
 				public FsmString[] searchFloatKey;
 				[RequiredField]
-				public FsmInt[] searchFloatValue;
+				public FsmFloat[] searchFloatValue;
 				public FsmInt skip;
 				
 				[Tooltip("objectId, createDate, updateDate, other FieldName...")]
@@ -137,7 +137,7 @@ namespace HutongGames.PlayMaker.Actions
 						searchIntKey = new FsmString[0];
 						searchIntValue = new FsmInt[0];
 						searchFloatKey = new FsmString[0];
-						searchFloatValue = new FsmInt[0];
+						searchFloatValue = new FsmFloat[0];
 						skip = null;
 						storeStringValue1 = new FsmString[1];
 						storeIntValue1 = null;
@@ -202,9 +202,9 @@ namespace HutongGames.PlayMaker.Actions
 										DateTime startTime = nowTime;
 										DateTime endTime = nowTime;
 										
-										// A timeStamp other than zero (noUse) turns on the
-										// date-range filter.
-										if (!startDay.IsNone || !endDay.IsNone || timeStamp != 0) {
+										// With both days set, a timeStamp other than zero
+										// (noUse) turns on the date-range filter.
+										if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
 											// DateTime.Parse follows the current culture, so the
 											// day strings must match its date order.
 											time = DateTime.Parse (startDay.Value);
@@ -217,7 +217,7 @@ namespace HutongGames.PlayMaker.Actions
 												for (int i = 0; i < objList.Count; i++) {
 														DateTime objTime = startTime;
 														string tmpTime = null;
-														if (!startDay.IsNone || !endDay.IsNone || timeStamp != 0) {
+														if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
 																time = startTime.ToLocalTime ();
 																tmpTime = time.ToString (format.Value);
                                                                 
@@ -238,7 +238,7 @@ namespace HutongGames.PlayMaker.Actions
 																objTime = DateTime.Parse (tmpTime).ToLocalTime ();
 														}
 											
-														if (!startDay.IsNone || !endDay.IsNone || timeStamp != 0) {
+														if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
 																// Both bounds are inclusive.
 																if (0 <= DateTime.Compare(objTime ,startTime) && 0 >= DateTime.Compare(objTime,endTime)) {
 																		
@@ -284,9 +284,10 @@ namespace HutongGames.PlayMaker.Actions
 
 
 												}
-												// Also fires after the loop, so isSuccess can fire
-												// more than once.
-												Fsm.Event (isSuccess);
+												// Fires after the loop when the loop has not sent it.
+												if (num < maxCount || maxCount == 0) {
+														Fsm.Event (isSuccess);
+												}
 										} else {
 												// An empty result or a query error goes to
 												// isFailure.

@@ -79,6 +79,8 @@ public class AdsTests
 		InterstitialAction.Interstitial = ad;
 		Step6thInterstitialEvent events = new Step6thInterstitialEvent { adLoaded = Host.E("loaded"), adFailedToLoad = Host.E("failed"), adOpened = Host.E("opened"), adClosing = Host.E("closing"), adClosed = Host.E("closed"), adLeftApplication = Host.E("left") };
 		Fsm fsm = Host.Run(events);
+		// Entering the state again hears each report once.
+		Host.Run(events, fsm);
 		ad.ReportLoaded();
 		ad.ReportFailedToLoad("no fill");
 		ad.ReportOpened();

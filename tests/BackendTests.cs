@@ -38,10 +38,21 @@ public class BackendTests
 	{
 		Host.Run(new Save { className = "user", searchKey = new FsmString { IsNone = true }, stringKey = new FsmString[] { "userName", "password" }, stringValue = new FsmString[] { "ann", "secret" }, intKey = new FsmString[0], floatKey = new FsmString[0] });
 		Login login = new Login { id = "ann", password = "secret", isSuccess = Host.E("isSuccess"), isFailure = Host.E("isFailure") };
-		Fsm fsm = Host.Run(login);
-		login.password = "wrong";
-		Host.Run(login, fsm);
-		Assert.Equal(new[] { "isSuccess", "isFailure" }, fsm.SentEvents);
+		// The server answers after the action has entered.
+		NCMBServer.Deferred = true;
+		try
+		{
+			Fsm fsm = Host.Run(login);
+			NCMBServer.Answer();
+			login.password = "wrong";
+			Host.Run(login, fsm);
+			NCMBServer.Answer();
+			Assert.Equal(new[] { "isSuccess", "isFailure" }, fsm.SentEvents);
+		}
+		finally
+		{
+			NCMBServer.Deferred = false;
+		}
 	}
 
 	[Fact]
@@ -70,6 +81,12 @@ public class BackendTests
 		SaveStringOrInt save = new SaveStringOrInt { className = "Note", searchKey = "text", searchValue = "hi", stringKey = "text", intKey = "count", stringValue = new FsmString[] { "ho" }, intValue = new FsmInt[] { 2 }, isSuccess = Host.E("isSuccess") };
 		Assert.Equal(new[] { "isSuccess" }, Host.Run(save).SentEvents);
 		Assert.Equal(new object[] { "ho", 2 }, new[] { Records("Note")[0]["text"], Records("Note")[0]["count"] });
+		// An unset key leaves its field out.
+		save.searchKey = new FsmString { IsNone = true };
+		save.intKey = new FsmString { IsNone = true, Value = "" };
+		Host.Run(save);
+		Assert.False(Records("Note")[1].ContainsKey(""));
+		Assert.Equal("ho", Records("Note")[1]["text"]);
 	}
 
 	[Theory]
@@ -143,13 +160,27 @@ public class BackendTests
 		Seed("Race", "fast", 9, 7.25f);
 		Seed("Race", "mid", 7, 8f);
 		StoreFromTimeStamp today = TimeStampQuery("Race", DateTime.Now.ToString("M/d/yyyy"));
-		Assert.Contains("isSuccess", Host.Run(today).SentEvents);
+		Assert.Equal(new[] { "isSuccess" }, Host.Run(today).SentEvents);
 		Assert.Equal(new[] { "fast", "mid" }, new[] { today.storeStringValue1[0].Value, today.storeStringValue1[1].Value });
 		Assert.Equal(new[] { 9, 7 }, new[] { today.storeIntValue1[0].Value, today.storeIntValue1[1].Value });
 		Assert.Equal(new[] { 7.25f, 8f }, new[] { today.storeFloatValue1[0].Value, today.storeFloatValue1[1].Value });
 		StoreFromTimeStamp past = TimeStampQuery("Race", "6/24/2015");
 		Host.Run(past);
 		Assert.Null(past.storeStringValue1[0].Value);
+		// The days filter only in a date mode, and only when both are set.
+		past.timeStamp = StoreFromTimeStamp.TimeTiming.noUse;
+		past.startDay = past.endDay = "";
+		Host.Run(past);
+		Assert.Equal("fast", past.storeStringValue1[0].Value);
+		StoreFromTimeStamp open = TimeStampQuery("Race", "6/24/2015");
+		open.endDay = new FsmString { IsNone = true };
+		Host.Run(open);
+		Assert.Equal("fast", open.storeStringValue1[0].Value);
+		StoreFromTimeStamp byTime = TimeStampQuery("Race", DateTime.Now.ToString("M/d/yyyy"));
+		byTime.searchFloatKey = new FsmString[] { "time" };
+		byTime.searchFloatValue = new FsmFloat[] { 7.25f };
+		Host.Run(byTime);
+		Assert.Equal(new[] { "fast", null }, new[] { byTime.storeStringValue1[0].Value, byTime.storeStringValue1[1].Value });
 		Assert.Equal(new[] { "isFailure" }, Host.Run(TimeStampQuery("Empty", "6/24/2015")).SentEvents);
 	}
 }

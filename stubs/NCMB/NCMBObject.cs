@@ -1,11 +1,41 @@
 // Working replacement for the NCMB SDK, the client of the NIFTY Cloud mobile backend, which can't be
-// had here: the server is one store of records in memory, shared by the whole process, and it answers
-// at once, so each callback runs before its call returns.
+// had here: the server is one store of records in memory, shared by the whole process. It answers at
+// once, so each callback runs before its call returns, unless a host holds the answers (NCMBServer).
 using System;
 using System.Collections.Generic;
 
 namespace NCMB
 {
+	// The stand-in's network: a host may hold the answers and deliver them later, as a real server's
+	// arrive after the call has returned.
+	public static class NCMBServer
+	{
+		public static bool Deferred;
+
+		static readonly Queue<Action> answers = new Queue<Action>();
+
+		internal static void Reply(Action answer)
+		{
+			if (Deferred)
+			{
+				answers.Enqueue(answer);
+			}
+			else
+			{
+				answer();
+			}
+		}
+
+		// Delivers the held answers in the order of their calls.
+		public static void Answer()
+		{
+			while (answers.Count > 0)
+			{
+				answers.Dequeue()();
+			}
+		}
+	}
+
 	public class NCMBException : Exception
 	{
 		public NCMBException(string message) : base(message)

@@ -56,7 +56,7 @@ namespace NCMB
 		{
 			if (string.IsNullOrEmpty(className))
 			{
-				callback(null, new NCMBException("No class name."));
+				NCMBServer.Reply(() => callback(null, new NCMBException("No class name.")));
 				return;
 			}
 			List<NCMBObject> records;
@@ -69,7 +69,8 @@ namespace NCMB
 				string key = order.Key;
 				sorted = order.Value ? sorted.ThenBy(r => r.Field(key), Comparer<object>.Create(Compare)) : sorted.ThenByDescending(r => r.Field(key), Comparer<object>.Create(Compare));
 			}
-			callback(sorted.Skip(Skip).Take(Limit).Select(r => (T)r.Copy()).ToList(), null);
+			List<T> result = sorted.Skip(Skip).Take(Limit).Select(r => (T)r.Copy()).ToList();
+			NCMBServer.Reply(() => callback(result, null));
 		}
 
 		static bool IsNumber(object value)
