@@ -202,9 +202,9 @@ namespace HutongGames.PlayMaker.Actions
 										DateTime startTime = nowTime;
 										DateTime endTime = nowTime;
 										
-										// With both days set, a timeStamp other than zero
-										// (noUse) turns on the date-range filter.
-										if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
+										// With both days set, a timeStamp other than noUse
+										// turns on the date-range filter.
+										if (!startDay.IsNone && !endDay.IsNone && timeStamp != TimeTiming.noUse) {
 											// DateTime.Parse follows the current culture, so the
 											// day strings must match its date order.
 											time = DateTime.Parse (startDay.Value);
@@ -217,7 +217,7 @@ namespace HutongGames.PlayMaker.Actions
 												for (int i = 0; i < objList.Count; i++) {
 														DateTime objTime = startTime;
 														string tmpTime = null;
-														if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
+														if (!startDay.IsNone && !endDay.IsNone && timeStamp != TimeTiming.noUse) {
 																time = startTime.ToLocalTime ();
 																tmpTime = time.ToString (format.Value);
                                                                 
@@ -238,7 +238,7 @@ namespace HutongGames.PlayMaker.Actions
 																objTime = DateTime.Parse (tmpTime).ToLocalTime ();
 														}
 											
-														if (!startDay.IsNone && !endDay.IsNone && timeStamp != 0) {
+														if (!startDay.IsNone && !endDay.IsNone && timeStamp != TimeTiming.noUse) {
 																// Both bounds are inclusive.
 																if (0 <= DateTime.Compare(objTime ,startTime) && 0 >= DateTime.Compare(objTime,endTime)) {
 																		
