@@ -35,7 +35,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		public override void OnEnter()
 		{
-			DoFloatAdd();
+			DoFloatRemainder();
 	
 			if (!everyFrame)
 			{
@@ -48,10 +48,10 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		public override void OnUpdate()
 		{
-			DoFloatAdd();
+			DoFloatRemainder();
 		}
 
-		void DoFloatAdd()
+		void DoFloatRemainder()
 		{
 			if (!perSecond)
 			{
