@@ -30,7 +30,7 @@ namespace HutongGames.PlayMaker.Actions
 				/// </summary>
 				private int MaxElement (FsmString[] fs1, FsmString[] fs2, FsmString[] fs3, FsmInt[] fi1, FsmInt[] fi2, FsmInt[] fi3, FsmFloat[] ff1, FsmFloat[] ff2, FsmFloat[] ff3)
 				{
-						int[] num = new int[] {
+						int[] lengths = new int[] {
 								fs1.Length,
 								fs2.Length,
 								fs3.Length, 
@@ -41,7 +41,7 @@ namespace HutongGames.PlayMaker.Actions
 								ff2.Length,
 								ff3.Length,
 						};
-						return Mathf.Max (num);
+						return Mathf.Max (lengths);
 				}
 
 				#endregion
@@ -304,17 +304,17 @@ namespace HutongGames.PlayMaker.Actions
 				/// The three built-in fields are read through their properties, and any other name
 				/// through the record indexer. Stores nothing when storeID exceeds the array.
 				/// </summary>
-				void SearchString (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmString[] storeStringKey, int storeID)
+				void SearchString (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmString[] storeStringValue, int storeID)
 				{
-						if (storeID < storeStringKey.Length && objListId < objList.Count) {
+						if (storeID < storeStringValue.Length && objListId < objList.Count) {
 								if (searchKey.Value == "objectId") {
-										storeStringKey [storeID].Value = Convert.ToString (objList [objListId].ObjectId);
+										storeStringValue [storeID].Value = Convert.ToString (objList [objListId].ObjectId);
 								} else if (searchKey.Value == "createDate") {
-										storeStringKey [storeID].Value = Convert.ToString (objList [objListId].CreateDate);
+										storeStringValue [storeID].Value = Convert.ToString (objList [objListId].CreateDate);
 								} else if (searchKey.Value == "updateDate") {
-										storeStringKey [storeID].Value = Convert.ToString (objList [objListId].UpdateDate);
+										storeStringValue [storeID].Value = Convert.ToString (objList [objListId].UpdateDate);
 								} else if (!searchKey.IsNone || searchKey.Value != string.Empty) {
-										storeStringKey [storeID].Value = Convert.ToString (objList [objListId] [searchKey.Value]);
+										storeStringValue [storeID].Value = Convert.ToString (objList [objListId] [searchKey.Value]);
 								}
 						}
 				}
@@ -322,11 +322,11 @@ namespace HutongGames.PlayMaker.Actions
 				/// <summary>
 				/// Convert.ToInt32 throws if the field value cannot be converted to an int.
 				/// </summary>
-				void SearchInt (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmInt[] storeStringKey, int storeID)
+				void SearchInt (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmInt[] storeIntValue, int storeID)
 				{
-						if (storeID < storeStringKey.Length && objListId < objList.Count) {
+						if (storeID < storeIntValue.Length && objListId < objList.Count) {
 								if (!searchKey.IsNone || searchKey.Value != string.Empty) {
-										storeStringKey [storeID].Value = Convert.ToInt32 (objList [objListId] [searchKey.Value]);
+										storeIntValue [storeID].Value = Convert.ToInt32 (objList [objListId] [searchKey.Value]);
 								}
 						} 
 						
@@ -335,11 +335,11 @@ namespace HutongGames.PlayMaker.Actions
 				/// <summary>
 				/// Convert.ToSingle throws if the field value cannot be converted to a float.
 				/// </summary>
-				void SearchFloat (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmFloat[] storeStringKey, int storeID)
+				void SearchFloat (List<NCMB.NCMBObject> objList, int objListId, FsmString searchKey, FsmFloat[] storeFloatValue, int storeID)
 				{
-						if (storeID < storeStringKey.Length && objListId < objList.Count) {
+						if (storeID < storeFloatValue.Length && objListId < objList.Count) {
 								if (!searchKey.IsNone || searchKey.Value != string.Empty) {
-										storeStringKey [storeID].Value = Convert.ToSingle (objList [objListId] [searchKey.Value]);
+										storeFloatValue [storeID].Value = Convert.ToSingle (objList [objListId] [searchKey.Value]);
 								}
 						}
 				}
