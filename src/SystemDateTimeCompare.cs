@@ -29,16 +29,11 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
-			DateTime dateTime1;
-			DateTime dateTime2;
-
 			// Parsing follows the current culture, so "01/02/2015" may read as January or February
 			// depending on the device settings.
-			DateTime get1 = DateTime.Parse(time1.Value);
-			dateTime1 = get1.ToLocalTime();
+			DateTime dateTime1 = DateTime.Parse(time1.Value).ToLocalTime();
 
-			DateTime get2 = DateTime.Parse(time2.Value);
-			dateTime2 = get2.ToLocalTime();
+			DateTime dateTime2 = DateTime.Parse(time2.Value).ToLocalTime();
 			
 			// Exactly one of the three comparisons holds, so exactly one event is sent; time1isOld
 			// means time1 is earlier than time2.
